@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class DotsMover : MonoBehaviour 
+{
+    float speed = 4f;
+    int dir = 1;
+
+    private void SetDir(int x)
+    {
+        dir = x;
+    }
+
+    void Update() 
+    {
+        // The sign of dir picks travel along local up: 1 moves up, -1 moves down.
+        transform.Translate(Vector3.up * speed*Time.deltaTime * dir);
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        // Destroy only takes effect after this frame, so the tag is still readable below.
+        string cTag = gameObject.tag;
+        Destroy(gameObject);
+        if (gameObject.tag == other.tag)
+        {
+            VFXSFXManager.Instance.SetFx(cTag);
+            GameController.Instance.AddScore();
+            DotsSpawn.Instance._SpawnDots();
+        }
+        else
+        {
+            GameController.Instance.GameOver();
+        }
+        
+    }
+}
