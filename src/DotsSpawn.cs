@@ -40,6 +40,6 @@ public class DotsSpawn : MonoBehaviour
 
     GameObject PoolObjs()
     {
-        return (GameObject)Instantiate(dots[Random.Range(0,dots.Length)]);
+        return Instantiate(dots[Random.Range(0,dots.Length)]);
     }
 }
