@@ -59,9 +59,9 @@ public class GameController : MonoBehaviour
     {
         // The best score is replaced only on a strictly higher score; a tie keeps it. For example,
         // with 5 stored, a score of 7 shows "New Best Score : 7".
-        int mPScore = PlayerPrefs.GetInt("DHScore", 00);
+        int mPScore = PlayerPrefs.GetInt("DHScore", 0);
         // The play count rises on every call, so each game over adds one.
-        int mPlays = PlayerPrefs.GetInt("TGames", 00) + 1;
+        int mPlays = PlayerPrefs.GetInt("TGames", 0) + 1;
         PlayerPrefs.SetInt("TGames", mPlays);
         if (mScore > mPScore)
         {
