@@ -19,11 +19,10 @@ public class DotsMover : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
         // Destroy only takes effect after this frame, so the tag is still readable below.
-        string cTag = gameObject.tag;
         Destroy(gameObject);
         if (gameObject.tag == other.tag)
         {
-            VFXSFXManager.Instance.SetFx(cTag);
+            VFXSFXManager.Instance.SetFx(gameObject.tag);
             GameController.Instance.AddScore();
             DotsSpawn.Instance._SpawnDots();
         }
