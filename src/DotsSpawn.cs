@@ -32,10 +32,10 @@ public class DotsSpawn : MonoBehaviour
     {
         mObj.transform.parent = pooler;
         // The integer overload excludes the maximum, giving 0 or 1.
-        int randObv = Random.Range(0, sPos.Length);
-        mObj.transform.position = sPos[randObv].position;
+        int spawnIndex = Random.Range(0, sPos.Length);
+        mObj.transform.position = sPos[spawnIndex].position;
         // A dot from child 0 gets -1 and one from child 1 gets 1.
-        mObj.SendMessage("SetDir", randObv == 0 ? -1 : 1);
+        mObj.SendMessage("SetDir", spawnIndex == 0 ? -1 : 1);
     }
 
     GameObject PoolObjs()
