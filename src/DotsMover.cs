@@ -24,7 +24,7 @@ public class DotsMover : MonoBehaviour
         {
             VFXSFXManager.Instance.SetFx(gameObject.tag);
             GameController.Instance.AddScore();
-            DotsSpawn.Instance._SpawnDots();
+            DotsSpawn.Instance.SpawnDots();
         }
         else
         {

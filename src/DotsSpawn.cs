@@ -22,7 +22,7 @@ public class DotsSpawn : MonoBehaviour
         pooler = transform.GetChild(2);
 	}
 
-    public void _SpawnDots()
+    public void SpawnDots()
     {
         SpawnThisObj(PoolObjs());
     }

@@ -32,7 +32,7 @@ public class GameController : MonoBehaviour
         gameOvertext.enabled = false;
         scoreText.enabled = true;
         scoreText.text = mScore.ToString();
-        DotsSpawn.Instance._SpawnDots();
+        DotsSpawn.Instance.SpawnDots();
 	}
 
     public void AddScore()
